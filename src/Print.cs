@@ -48,7 +48,29 @@ namespace Model
         }
         #endregion
 
+        public Print()
+        {
+            this.Report.Initialize += new _IGridppReportEvents_InitializeEventHandler(this.Report_Initialize);
+            this.Report.FetchRecord += new _IGridppReportEvents_FetchRecordEventHandler(this.Report_FetchRecord);
+        }
+
         #region 方法
+        private GridppReport PrintReady(string code, string type)
+        {
+            m_Type = type;
+            DataLoad(code);
+            LoadFile();
+            return this.Report;
+        }
+
+        private GridppReport PrintReady(DataRow drTmp, string type)
+        {
+            m_Type = type;
+            drDataSource = drTmp;
+            LoadFile();
+            return this.Report;
+        }
+
         private void DataLoad(string code)
         {
             string sql = string.Empty;

@@ -10,6 +10,7 @@ using CommonAll.MyControl;
 using CommonAll.MyForm;
 using CommonAll.GridTools;
 using CommonAll;
+using welremex;
 
 namespace Model.BillList.PD
 {
@@ -152,7 +153,7 @@ drop table #t1
                 }
                 Model.FunCommon.RefreshColumns(grdList);
                 CommonAll.GridTools.BizCommon.AddColumnChk_IsSelect(grdList);
-                GridTools.BizCommon.StyleLoad(grdList, grdList.Tag.ToString());
+                CommonAll.GridTools.BizCommon.StyleLoad(grdList, grdList.Tag.ToString());
 
                 foreach (DataGridViewRow dgvr in grdList.Rows)
                 {
@@ -200,7 +201,7 @@ drop table #t1
         /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            List<DataRow> list = GridTools.BizCommon.GetSelectRowList(grdList);
+            List<DataRow> list = CommonAll.GridTools.BizCommon.GetSelectRowList(grdList);
 
             if (list == null || list.Count == 0)
             {
@@ -208,7 +209,7 @@ drop table #t1
                 return;
             }
 
-            Model.BillList.PD.Print print = new Model.BillList.PD.Print();
+            Print print = new Print();
 
             DataTable dt = new DataTable();
 
