@@ -26,44 +26,36 @@ namespace CommonAll.GridTools
             return view != null ? view.Table : grid.DataSource as DataTable;
         }
 
-        /// <summary>Adds the tick column to the grid's table (once) and shows it first and editable.</summary>
+        /// <summary>Adds the tick column (once) and shows it first and editable.</summary>
         public static void AddColumnChk_IsSelect(DataGridView grid)
         {
-            DataTable table = GetTable(grid);
-            if (!table.Columns.Contains(ColumnSelect))
-            {
-                table.Columns.Add(new DataColumn(ColumnSelect, typeof(bool)) { DefaultValue = false });
-            }
             if (!grid.Columns.Contains(ColumnSelect))
             {
-                grid.Columns.Add(new DataGridViewCheckBoxColumn { Name = ColumnSelect, DataPropertyName = ColumnSelect });
+                grid.Columns.Insert(0, new DataGridViewCheckBoxColumn { Name = ColumnSelect, HeaderText = "选择", Width = 40 });
             }
             DataGridViewColumn column = grid.Columns[ColumnSelect];
-            column.HeaderText = "选择";
             column.DisplayIndex = 0;
-            column.Width = 40;
             column.ReadOnly = false;
             column.Visible = true;
         }
 
+        /// <summary>The DataRows behind the ticked rows, in grid order.</summary>
         public static List<DataRow> GetSelectRowList(DataGridView grid)
         {
             grid.EndEdit();
-            return grid.Rows.Cast<DataGridViewRow>()
-                .Where(r => r.DataBoundItem is DataRowView && grid.Columns.Contains(ColumnSelect) && true.Equals(r.Cells[ColumnSelect].Value))
-                .Select(r => ((DataRowView)r.DataBoundItem).Row).ToList();
+            return BoundRows(grid).Where(r => true.Equals(r.Cells[ColumnSelect].Value)).Select(r => ((DataRowView)r.DataBoundItem).Row).ToList();
         }
 
         public static void CheckAll(DataGridView grid, bool check)
         {
             grid.EndEdit();
-            foreach (DataRowView view in grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<DataRowView>())
+            foreach (DataGridViewRow row in BoundRows(grid))
             {
-                view.Row[ColumnSelect] = check;
+                row.Cells[ColumnSelect].Value = check;
             }
         }
 
-        /// <summary>Ticks the rows with a cell equal to a line of the pasted list.</summary>
+        /// <summary>Ticks the rows with a value equal to a line of the pasted list.</summary>
         public static void CheckMatching(DataGridView grid, string list)
         {
             if (string.IsNullOrEmpty(list))
@@ -72,13 +64,18 @@ namespace CommonAll.GridTools
             }
             grid.EndEdit();
             var lines = new HashSet<string>(list.Split(new[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()));
-            foreach (DataRowView view in grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<DataRowView>())
+            foreach (DataGridViewRow row in BoundRows(grid))
             {
-                if (view.Row.ItemArray.Any(v => lines.Contains(BizDataConvert.ToString(v))))
+                if (((DataRowView)row.DataBoundItem).Row.ItemArray.Any(v => lines.Contains(BizDataConvert.ToString(v))))
                 {
-                    view.Row[ColumnSelect] = true;
+                    row.Cells[ColumnSelect].Value = true;
                 }
             }
+        }
+
+        private static IEnumerable<DataGridViewRow> BoundRows(DataGridView grid)
+        {
+            return grid.Columns.Contains(ColumnSelect) ? grid.Rows.Cast<DataGridViewRow>().Where(r => r.DataBoundItem is DataRowView) : Enumerable.Empty<DataGridViewRow>();
         }
 
         /// <summary>Saves each column's name, display order, width and visibility under the tag.</summary>
@@ -102,8 +99,17 @@ namespace CommonAll.GridTools
                 .OrderBy(p => int.Parse(p[1])).ToList();
             foreach (string[] p in saved)
             {
+                // Moves each column to the end, in saved order: Mono's grid takes an index past the
+                // end for that, .NET's the last one.
                 DataGridViewColumn column = grid.Columns[p[0]];
-                column.DisplayIndex = Math.Min(int.Parse(p[1]), grid.Columns.Count - 1);
+                try
+                {
+                    column.DisplayIndex = grid.Columns.Count + int.Parse(p[1]);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    column.DisplayIndex = grid.Columns.Count - 1;
+                }
                 column.Width = int.Parse(p[2]);
                 column.Visible = bool.Parse(p[3]);
             }
