@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace DevComponents.DotNetBar
 {
     public enum eColorSchemePart { PanelBackground, PanelBackground2, PanelBorder, PanelText }
-    public enum eBorderType { None, SingleLine }
-    public enum eCornerType { Square, Rounded }
+    public enum eBorderType { SingleLine }
+    public enum eCornerType { Square }
 
     public class ColorEx
     {

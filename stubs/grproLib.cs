@@ -14,13 +14,11 @@ namespace grproLib
 
     public interface IGRParameter
     {
-        string Name { get; }
         string AsString { get; set; }
     }
 
     public interface IGRField
     {
-        string AsString { get; set; }
     }
 
     public interface IGRRecordset

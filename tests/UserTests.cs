@@ -20,16 +20,23 @@ namespace Model.Tests
             return dt.NewRow();
         }
 
+        /// <summary>The panel on a shown form, with the row loaded as the host loads it.</summary>
+        static ctUser_Main Loaded(Form form, DataRow dr)
+        {
+            ctUser_Main ctMain = new ctUser_Main { DataSource = dr };
+            form.Controls.Add(ctMain);
+            form.Show();
+            ctMain.DataLoad();
+            return ctMain;
+        }
+
         [Fact]
         public void NewUserIsSavedWithHashedPassword()
         {
             DataRow dr = UserRow();
             using (Form form = new Form())
             {
-                ctUser_Main ctMain = new ctUser_Main { DataSource = dr };
-                form.Controls.Add(ctMain);
-                form.Show();
-                ctMain.DataLoad();
+                ctUser_Main ctMain = Loaded(form, dr);
                 Assert.False(ctMain.txtCode.CtReadOnly);
                 ctMain.txtPerName.CtValue = "张三";
                 Find<CtData_Drp>(ctMain, "ctStatus").CtValue = "停用";
@@ -50,10 +57,7 @@ namespace Model.Tests
             dr.ItemArray = new object[] { "admin", "管理员", "正常", "oldhash", "01", "财务部", "", "", "" };
             using (Form form = new Form())
             {
-                ctUser_Main ctMain = new ctUser_Main { DataSource = dr };
-                form.Controls.Add(ctMain);
-                form.Show();
-                ctMain.DataLoad();
+                ctUser_Main ctMain = Loaded(form, dr);
                 Assert.True(ctMain.txtCode.CtReadOnly);
                 Assert.Equal("admin", ctMain.txtCode.CtValue);
                 Assert.Equal("财务部", ctMain.ctDep.CtText);

@@ -14,7 +14,7 @@ using DevComponents.DotNetBar;
 
 namespace CommonAll.CommonFun
 {
-    public enum DataValueType { String, Int, Decimal, Date }
+    public enum DataValueType { String }
     public enum StyleVersion { V3, V_10 }
     public enum ToolBarButtons { Style, Export, Print, Locate, LocateExcel, ChkAll, ChkNo, ColumConfig, GridAdd, Update, Del, Copy }
 
@@ -49,7 +49,7 @@ namespace CommonAll.CommonFun
             return button;
         }
 
-        public static void Run(ToolBarButtons tool, DataGridView grid)
+        private static void Run(ToolBarButtons tool, DataGridView grid)
         {
             DataTable table = BizCommon.GetTable(grid);
             switch (tool)
@@ -128,7 +128,7 @@ namespace CommonAll.CommonFun
         }
 
         /// <summary>The visible columns, in display order, as lines of separated cells with a header line.</summary>
-        public static string ToText(DataGridView grid, string separator)
+        private static string ToText(DataGridView grid, string separator)
         {
             var columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
             StringBuilder sb = new StringBuilder();
@@ -144,19 +144,21 @@ namespace CommonAll.CommonFun
         {
             string[] lines = ToText(grid, "\t").Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             int next = 0;
+            StringFormat format = new StringFormat();
+            format.SetTabStops(0, new float[] { 70 });
             PrintDocument doc = new PrintDocument();
             doc.PrintPage += (s, e) =>
             {
                 float y = e.MarginBounds.Top;
                 while (next < lines.Length && y + grid.Font.Height <= e.MarginBounds.Bottom)
                 {
-                    e.Graphics.DrawString(lines[next++], grid.Font, Brushes.Black, e.MarginBounds.Left, y);
+                    e.Graphics.DrawString(lines[next++], grid.Font, Brushes.Black, e.MarginBounds.Left, y, format);
                     y += grid.Font.Height;
                 }
                 e.HasMorePages = next < lines.Length;
             };
             doc.BeginPrint += delegate { next = 0; };
-            using (PrintPreviewDialog dlg = new PrintPreviewDialog { Document = doc })
+            using (PrintPreviewDialog dlg = new PrintPreviewDialog { Document = doc, Size = new Size(800, 600) })
             {
                 dlg.ShowDialog();
             }
