@@ -37,9 +37,9 @@ namespace DevComponents.DotNetBar
 
     public class ButtonItem : ToolStripButton
     {
-        public ButtonItem(string name, string text, Image image) : base(text, image)
+        public ButtonItem(string text, Image image) : base(text, image)
         {
-            Name = name;
+            Name = text;
             TextImageRelation = TextImageRelation.ImageBeforeText;
         }
     }

@@ -37,7 +37,7 @@ namespace CommonAll.CommonFun
     {
         public static ButtonItem AddButton(Bar bar, Image image, string text)
         {
-            ButtonItem button = new ButtonItem(text, text, image);
+            ButtonItem button = new ButtonItem(text, image);
             bar.Items.Add(button);
             return button;
         }

@@ -22,8 +22,7 @@ namespace CommonAll.GridTools
 
         public static DataTable GetTable(DataGridView grid)
         {
-            DataView view = grid.DataSource as DataView;
-            return view != null ? view.Table : grid.DataSource as DataTable;
+            return (grid.DataSource as DataView)?.Table;
         }
 
         /// <summary>Adds the tick column (once) and shows it first and editable.</summary>
