@@ -164,19 +164,25 @@ namespace CommonAll.CommonFun
             }
         }
 
+        /// <summary>Shows the dialog with its body over a 确定 button; true when confirmed.</summary>
+        public static bool Confirm(Form frm, Control body, bool enterConfirms)
+        {
+            Button ok = new Button { Dock = DockStyle.Bottom, Text = "确定", DialogResult = DialogResult.OK };
+            frm.Controls.Add(body);
+            frm.Controls.Add(ok);
+            if (enterConfirms)
+            {
+                frm.AcceptButton = ok;
+            }
+            return frm.ShowDialog() == DialogResult.OK;
+        }
+
         private static string Prompt(string title, string text, bool multiline)
         {
             using (Form frm = new Form { Text = title, Size = new Size(360, multiline ? 300 : 110), StartPosition = FormStartPosition.CenterParent })
             {
                 TextBox txt = new TextBox { Dock = DockStyle.Fill, Multiline = multiline, Text = text, ScrollBars = ScrollBars.Vertical };
-                Button ok = new Button { Dock = DockStyle.Bottom, Text = "确定", DialogResult = DialogResult.OK };
-                frm.Controls.Add(txt);
-                frm.Controls.Add(ok);
-                if (!multiline)
-                {
-                    frm.AcceptButton = ok;
-                }
-                return frm.ShowDialog() == DialogResult.OK ? txt.Text : null;
+                return Confirm(frm, txt, !multiline) ? txt.Text : null;
             }
         }
 
@@ -190,10 +196,7 @@ namespace CommonAll.CommonFun
                 {
                     list.Items.Add(c.HeaderText, c.Visible);
                 }
-                Button ok = new Button { Dock = DockStyle.Bottom, Text = "确定", DialogResult = DialogResult.OK };
-                frm.Controls.Add(list);
-                frm.Controls.Add(ok);
-                if (frm.ShowDialog() == DialogResult.OK)
+                if (Confirm(frm, list, false))
                 {
                     for (int i = 0; i < columns.Count; i++)
                     {
@@ -216,10 +219,7 @@ namespace CommonAll.CommonFun
                     pan.Controls.Add(new Label { Text = columns[i].HeaderText, AutoSize = true }, 0, i);
                     pan.Controls.Add(boxes[i], 1, i);
                 }
-                Button ok = new Button { Dock = DockStyle.Bottom, Text = "确定", DialogResult = DialogResult.OK };
-                frm.Controls.Add(pan);
-                frm.Controls.Add(ok);
-                if (frm.ShowDialog() != DialogResult.OK)
+                if (!Confirm(frm, pan, false))
                 {
                     return false;
                 }

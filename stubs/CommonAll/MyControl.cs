@@ -122,12 +122,8 @@ namespace CommonAll.MyControl
             using (Form frm = new Form { Text = CtTitle, Size = new Size(420, 360), StartPosition = FormStartPosition.CenterParent })
             {
                 DataGridView grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
-                Button ok = new Button { Dock = DockStyle.Bottom, Text = "确定", DialogResult = DialogResult.OK };
                 grid.CellDoubleClick += delegate { frm.DialogResult = DialogResult.OK; };
-                frm.Controls.Add(grid);
-                frm.Controls.Add(ok);
-                frm.AcceptButton = ok;
-                if (frm.ShowDialog(this) == DialogResult.OK && grid.CurrentRow != null)
+                if (BizToolBar.Confirm(frm, grid, true) && grid.CurrentRow != null)
                 {
                     CtDataRow = ((DataRowView)grid.CurrentRow.DataBoundItem).Row;
                     CtValue = BizDataConvert.ToString(CtDataRow[CtColumnSelectCode]);
