@@ -70,7 +70,7 @@ namespace CommonAll.CommonFun
                     PrintGrid(grid);
                     break;
                 case ToolBarButtons.Locate:
-                    string text = Prompt("Locate", "", false);
+                    string text = Prompt("Locate", false);
                     if (!string.IsNullOrEmpty(text))
                     {
                         int start = grid.CurrentRow == null ? 0 : grid.CurrentRow.Index + 1;
@@ -85,7 +85,7 @@ namespace CommonAll.CommonFun
                     }
                     break;
                 case ToolBarButtons.LocateExcel:
-                    BizCommon.CheckMatching(grid, Prompt("LocateExcel", "", true));
+                    BizCommon.CheckMatching(grid, Prompt("LocateExcel", true));
                     break;
                 case ToolBarButtons.ChkAll:
                 case ToolBarButtons.ChkNo:
@@ -168,6 +168,7 @@ namespace CommonAll.CommonFun
         public static bool Confirm(Form frm, Control body, bool enterConfirms)
         {
             Button ok = new Button { Dock = DockStyle.Bottom, Text = "确定", DialogResult = DialogResult.OK };
+            body.Dock = DockStyle.Fill;
             frm.Controls.Add(body);
             frm.Controls.Add(ok);
             if (enterConfirms)
@@ -177,11 +178,11 @@ namespace CommonAll.CommonFun
             return frm.ShowDialog() == DialogResult.OK;
         }
 
-        private static string Prompt(string title, string text, bool multiline)
+        private static string Prompt(string title, bool multiline)
         {
             using (Form frm = new Form { Text = title, Size = new Size(360, multiline ? 300 : 110), StartPosition = FormStartPosition.CenterParent })
             {
-                TextBox txt = new TextBox { Dock = DockStyle.Fill, Multiline = multiline, Text = text, ScrollBars = ScrollBars.Vertical };
+                TextBox txt = new TextBox { Multiline = multiline, ScrollBars = ScrollBars.Vertical };
                 return Confirm(frm, txt, !multiline) ? txt.Text : null;
             }
         }
@@ -190,7 +191,7 @@ namespace CommonAll.CommonFun
         {
             using (Form frm = new Form { Text = "ColumConfig", Size = new Size(300, 400), StartPosition = FormStartPosition.CenterParent })
             {
-                CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+                CheckedListBox list = new CheckedListBox { CheckOnClick = true };
                 var columns = grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
                 foreach (DataGridViewColumn c in columns)
                 {
@@ -212,7 +213,7 @@ namespace CommonAll.CommonFun
             var columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && row.Table.Columns.Contains(c.DataPropertyName)).OrderBy(c => c.DisplayIndex).ToList();
             using (Form frm = new Form { Text = "Update", Size = new Size(420, 80 + 28 * columns.Count), StartPosition = FormStartPosition.CenterParent })
             {
-                TableLayoutPanel pan = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+                TableLayoutPanel pan = new TableLayoutPanel { ColumnCount = 2, AutoScroll = true };
                 var boxes = columns.Select(c => new TextBox { Width = 260, Text = BizDataConvert.ToString(row[c.DataPropertyName]) }).ToList();
                 for (int i = 0; i < columns.Count; i++)
                 {

@@ -121,7 +121,7 @@ namespace CommonAll.MyControl
             DataTable table = xx.SqlData.SqlQuery.getds("select * from " + UTableName + " order by " + UColumnOrder).Tables[0];
             using (Form frm = new Form { Text = CtTitle, Size = new Size(420, 360), StartPosition = FormStartPosition.CenterParent })
             {
-                DataGridView grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
+                DataGridView grid = new DataGridView { DataSource = table, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
                 grid.CellDoubleClick += delegate { frm.DialogResult = DialogResult.OK; };
                 if (BizToolBar.Confirm(frm, grid, true) && grid.CurrentRow != null)
                 {
