@@ -200,7 +200,7 @@ namespace Model
         /// </summary>
         private void Report_FetchRecord()
         {
-            if (DataSource != null && DataSource.Tables[1] != null && DataSource.Tables[1].Rows.Count != 0)
+            if (DataSource != null && DataSource.Tables.Count > 1 && DataSource.Tables[1].Rows.Count != 0)
             {
                 foreach (DataRow dr in DataSource.Tables[1].Rows)
                 {

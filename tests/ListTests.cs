@@ -62,6 +62,8 @@ namespace Model.Tests
                 Untick(form, "在用");
                 Click(form, "刷新");
                 Assert.Empty(Column(grid, "sCardNum"));
+                xx.SqlData.SqlQuery.getds("drop table V_UF_fa_Status");
+                Assert.True(ShowsMessage(() => Click(form, "刷新")));
             }
         }
 
@@ -101,6 +103,8 @@ namespace Model.Tests
                 Range(form, "2026-01-11", "2026-12-01");
                 Click(form, "刷新");
                 Assert.Equal(new[] { "A001", "A002" }, Column(grid, "sAssetNum"));
+                xx.SqlData.SqlQuery.getds("drop table t_pd_detail");
+                Assert.True(ShowsMessage(() => Click(form, "刷新")));
             }
         }
 

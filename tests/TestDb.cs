@@ -29,6 +29,27 @@ namespace Model.Tests
             Find<Bar>(form, "barMain").Items[button].PerformClick();
         }
 
+        /// <summary>Runs the action and tells whether it showed a message box, which is closed at once.</summary>
+        public static bool ShowsMessage(Action action)
+        {
+            int open = Application.OpenForms.Count;
+            bool shown = false;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    if (Application.OpenForms.Count > open)
+                    {
+                        shown = true;
+                        Application.OpenForms[open].Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
         public static string[] Column(DataGridView grid, string column)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value.ToString()).ToArray();

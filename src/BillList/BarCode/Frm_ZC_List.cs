@@ -162,8 +162,9 @@ AND b.sname IN ({4})
                 BizCommon.AddColumnChk_IsSelect(grdList);
                 BizCommon.StyleLoad(grdList, grdList.Tag.ToString());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
@@ -243,8 +244,8 @@ AND b.sname IN ({4})
             }
 
             // The last row, full or half full, is still pending here. It is added only if its left
-            // asset number is not already in the table.
-            if(dt.Select("sAssetNum = '" + dr["sAssetNum"].ToString() + "'").Length == 0)
+            // slot holds an asset.
+            if(dr["sAssetNum"].ToString() != "")
             {
                 dt.Rows.Add(dr.ItemArray);
             }

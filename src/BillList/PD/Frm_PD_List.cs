@@ -185,6 +185,7 @@ drop table #t1
             }
             catch(Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -262,7 +263,7 @@ drop table #t1
                 }
             }
 
-            if (dt.Select("sAssetNum = '" + r["sAssetNum"].ToString() + "'").Length == 0)
+            if (r["sAssetNum"].ToString() != "")
             {
                 dt.Rows.Add(r.ItemArray);
             }
