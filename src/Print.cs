@@ -125,8 +125,7 @@ namespace Model
             // lines.
             if(m_Type == "zc")
             {
-                IGRParameter paraPGA_ItemGroup = Report.ParameterByName("barcode");
-                paraPGA_ItemGroup.AsString = "(" + drDataSource["sAssetNum"].ToString() + "-" +
+                Report.ParameterByName("barcode").AsString = "(" + drDataSource["sAssetNum"].ToString() + "-" +
                 drDataSource["sCardNum"].ToString() + ")\r\n" +
                 drDataSource["sAssetName"].ToString() + "\r\n" +
                 drDataSource["sDeptNames"].ToString() + "\r\n" +
@@ -137,8 +136,7 @@ namespace Model
                 Report.ParameterByName("depname").AsString = drDataSource["sDeptNames"].ToString();
 
 
-                IGRParameter paraPGA_ItemGroup1 = Report.ParameterByName("barcode1");
-                paraPGA_ItemGroup1.AsString = "(" + drDataSource["sAssetNum1"].ToString() + "-" +
+                Report.ParameterByName("barcode1").AsString = "(" + drDataSource["sAssetNum1"].ToString() + "-" +
                 drDataSource["sCardNum1"].ToString() + ")\r\n" +
                 drDataSource["sAssetName1"].ToString() + "\r\n" +
                 drDataSource["sDeptNames1"].ToString() + "\r\n" +
