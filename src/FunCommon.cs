@@ -123,7 +123,7 @@ namespace Model
 				{
 					if (dataGridViewColumn.Tag != null && (dataGridViewColumn.Tag.ToString().Contains("N") || dataGridViewColumn.Tag.ToString().Contains("F")))
 					{
-						dataRow["合计"] = BizDataConvert.ToDecimal(BizDataConvert.ToDecimal(dataRow["合计"]) + BizDataConvert.ToDecimal(dataRow[dataGridViewColumn.Name])).ToString("N2");
+						dataRow["合计"] = (BizDataConvert.ToDecimal(dataRow["合计"]) + BizDataConvert.ToDecimal(dataRow[dataGridViewColumn.Name])).ToString("N2");
 					}
 				}
 			}

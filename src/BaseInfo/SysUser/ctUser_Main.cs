@@ -37,7 +37,7 @@ namespace Model.BaseInfo.SysUser
 			base.DataSave();
 			if (this.txtPwd.Text != "******")
 			{
-				base.DataSource["c_Pwd"] = xx.Md5.x.GetMD5(this.txtPwd.Text.ToString());
+				base.DataSource["c_Pwd"] = xx.Md5.x.GetMD5(this.txtPwd.Text);
 			}
 		}
 		protected override void Dispose(bool disposing)
