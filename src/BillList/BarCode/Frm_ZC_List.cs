@@ -184,8 +184,8 @@ AND b.sname IN ({4})
         private void btnPrint_Click(object sender, EventArgs e)
         {
             // Returns the rows whose checkbox is ticked, in grid order.
-            List<DataRow> l1 = BizCommon.GetSelectRowList(grdList);
-            if(l1 == null || l1.Count == 0)
+            List<DataRow> list = BizCommon.GetSelectRowList(grdList);
+            if(list == null || list.Count == 0)
             {
                 System.Windows.Forms.MessageBox.Show("请勾选数据!");
                 return;
@@ -211,7 +211,7 @@ AND b.sname IN ({4})
             // slot is detected.
             DataRow dr = dt.NewRow();
 
-            foreach (DataRow dr1 in l1)
+            foreach (DataRow dr1 in list)
             {
                 if(dr["sAssetNum"].ToString() == "")
                 {
